@@ -23,11 +23,9 @@ Host.Click(newest);
 Console.WriteLine($"== {Host.sceneName}: level {LevelParam.instance.levelIndex} ({LevelParam.instance.levelName}), player colour {LevelParam.instance.playerColor}");
 Host.Frame();
 Transform player = UnityEngine.Object.FindObjectOfType<PlayerMovement>().transform;
-// A finger on screen: right of the obstacle in the middle, back to the centre once past it.
 for (int frame = 0; frame < 300 && !GameManager.instance.LevelComplete && !GameManager.instance.gameOver; frame++)
 {
-    float x = frame < 10 ? 540 : frame < 30 ? 540 + (frame - 10) * 20 : frame < 110 ? 940 : frame < 130 ? 940 - (frame - 110) * 20 : 540;
-    Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2(x, 600) } };
+    Input.touches = new[] { new Touch { phase = TouchPhase.Moved, position = new Vector2(FingerX(frame), 600) } };
     Host.Frame();
     if (frame % 20 == 0)
         Console.WriteLine($"frame {frame}: player {player.name} at {player.position}, camera at {Camera.main.transform.position.y:0.0}");
@@ -52,6 +50,19 @@ Console.WriteLine($"== Tap the newest snake level, {newest.name}");
 Host.Click(newest);
 Host.Frame();
 Console.WriteLine($"== {Host.sceneName}: {UnityEngine.Object.FindObjectOfType<Text>().text}");
+
+// The finger moves 400 pixels right of the centre, past the obstacle in the middle, holds there,
+// and moves back once past it.
+static float FingerX(int frame)
+{
+    if (frame < 10 || frame >= 130)
+        return 540;
+    if (frame < 30)
+        return 540 + (frame - 10) * 20;
+    if (frame < 110)
+        return 940;
+    return 940 - (frame - 110) * 20;
+}
 
 static void Tap(string button)
 {
