@@ -17,6 +17,20 @@ public class ListTests : EngineTest
     static string State(Transform cell) =>
         cell.GetChild(0).gameObject.activeSelf ? "newest" : cell.GetComponent<Button>().interactable ? "complete" : "locked";
 
+    /// <summary>
+    /// Opens the list with level 1 complete and level 2 newest; its first cells show so.
+    /// </summary>
+    static LoopVerticalScrollRect ListWithProgress(string scene, string completeKey, string newestKey)
+    {
+        Load("MainScene");
+        PlayerPrefs.SetInt(completeKey + 1, 1);
+        PlayerPrefs.SetInt(newestKey, 2);
+        Load(scene);
+        LoopVerticalScrollRect list = Object.FindObjectOfType<LoopVerticalScrollRect>();
+        Assert.Equal(new[] { "complete", "newest", "locked" }, Enumerable.Range(0, 3).Select(i => State(list.content.GetChild(i))));
+        return list;
+    }
+
     [Fact]
     public void ShippedTablesLoadOncePerRun()
     {
@@ -43,13 +57,8 @@ public class ListTests : EngineTest
     [Fact]
     public void TroubleListShowsProgressScrollsAndOpensALevel()
     {
-        Load("MainScene");
-        PlayerPrefs.SetInt("COLORTROUBLE_COMPLETE1", 1);
-        PlayerPrefs.SetInt("COLORTROUBLE_NEWESTLEVEL", 2);
-        Load("ColorTroubleMenu");
-        LoopVerticalScrollRect list = Object.FindObjectOfType<LoopVerticalScrollRect>();
+        LoopVerticalScrollRect list = ListWithProgress("ColorTroubleMenu", "COLORTROUBLE_COMPLETE", "COLORTROUBLE_NEWESTLEVEL");
         Assert.Equal(Enumerable.Range(1, 8).Select(i => i.ToString()), Cells(list));
-        Assert.Equal(new[] { "complete", "newest", "locked" }, Enumerable.Range(0, 3).Select(i => State(list.content.GetChild(i))));
 
         // 110 a row of three in a view 450 high: five rows show, and scrolled 2200 down, the rows
         // from the 21st.
@@ -82,12 +91,7 @@ public class ListTests : EngineTest
     [Fact]
     public void SnakeListClickStoresTheLevelAndLoadsItsScene()
     {
-        Load("MainScene");
-        PlayerPrefs.SetInt("LevelComplete1", 1);
-        PlayerPrefs.SetInt("NEWESTLEVEL", 2);
-        Load("SnakeColorMenu");
-        LoopVerticalScrollRect list = Object.FindObjectOfType<LoopVerticalScrollRect>();
-        Assert.Equal(new[] { "complete", "newest", "locked" }, Enumerable.Range(0, 3).Select(i => State(list.content.GetChild(i))));
+        LoopVerticalScrollRect list = ListWithProgress("SnakeColorMenu", "LevelComplete", "NEWESTLEVEL");
 
         Host.Click(list.content.GetChild(1).GetComponent<Button>());
         Host.Frame();
