@@ -54,6 +54,7 @@ public class ScrollIndexCallback : MonoBehaviour
             gameObject.name = str;
         }
 
+        GetComponent<Button>().onClick.RemoveAllListeners();
         GetComponent<Button>().onClick.AddListener(() => { ClickHandle(idx); });
 
         SetVisible(idx);

@@ -1,7 +1,9 @@
 // Stand-in for the LoopScrollRect base of the outside LoopScrollRect library: a small working
 // replacement written from what LoopVerticalScrollRect uses, not the library's code.
-// Cells are clones of cellTemplate under content; content's position along the axis is the scroll.
+// Cells are clones of cellTemplate under content, kept inactive under the list when scrolled out
+// and sent the new index when reused; content's position along the axis is the scroll.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine.UI
 {
@@ -24,6 +26,7 @@ namespace UnityEngine.UI
 
         int itemStart, itemEnd;
         float sizeBefore, sizeOfItems;
+        readonly Stack<GameObject> pool = new Stack<GameObject>();
 
         protected virtual void Awake()
         {
@@ -91,7 +94,7 @@ namespace UnityEngine.UI
         {
             if (index >= itemEnd)
                 itemEnd = index + 1;
-            GameObject cell = Instantiate(cellTemplate);
+            GameObject cell = pool.Count > 0 ? pool.Pop() : Instantiate(cellTemplate);
             cell.transform.SetParent(content);
             cell.transform.SetSiblingIndex(siblingIndex);
             cell.SetActive(true);
@@ -103,7 +106,9 @@ namespace UnityEngine.UI
         {
             Transform cell = content.GetChild(siblingIndex);
             float size = GetSize((RectTransform)cell);
-            Destroy(cell.gameObject);
+            cell.gameObject.SetActive(false);
+            cell.SetParent(transform);
+            pool.Push(cell.gameObject);
             return size;
         }
     }

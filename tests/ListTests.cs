@@ -80,6 +80,12 @@ public class ListTests : EngineTest
         list.content.localPosition = new Vector3(0, 0, 0);
         Host.Frame();
         Assert.Equal("1", Cells(list).First());
+        // Dragged ten rows down and back a row a frame: the first cells are reused ones.
+        foreach (int row in Enumerable.Range(1, 10).Concat(Enumerable.Range(0, 10).Reverse()))
+        {
+            list.content.localPosition = new Vector3(0, 110 * row, 0);
+            Host.Frame();
+        }
 
         Host.Click(list.content.GetChild(1).GetComponent<Button>());
         Assert.Equal("GameScene", Host.sceneName);
