@@ -53,7 +53,7 @@ public static class Scenes
         sounds.SetActive(true);
     }
 
-    static T Add<T>(string name, Transform parent = null, float x = 0, float y = 0) where T : Component
+    public static T Add<T>(string name, Transform parent = null, float x = 0, float y = 0) where T : Component
     {
         GameObject gameObject = new GameObject(name);
         gameObject.transform.SetParent(parent);

@@ -24,12 +24,4 @@ public abstract class EngineTest
     }
 
     protected static Button ButtonNamed(string name) => GameObject.Find(name).GetComponent<Button>();
-
-    protected static T Add<T>(string name, float y = 0, Transform parent = null) where T : Component
-    {
-        GameObject gameObject = new GameObject(name);
-        gameObject.transform.SetParent(parent);
-        gameObject.transform.localPosition = new Vector3(0, y, 0);
-        return gameObject.AddComponent<T>();
-    }
 }

@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Scenes;
 
 public class MenuTests : EngineTest
 {
@@ -78,7 +79,7 @@ public class MenuTests : EngineTest
     {
         GameObject list = new GameObject("Levels");
         list.SetActive(false);
-        Button[] buttons = Enumerable.Range(0, 4).Select(i => Add<Button>("Level" + i, 0, list.transform)).ToArray();
+        Button[] buttons = Enumerable.Range(0, 4).Select(i => Add<Button>("Level" + i, list.transform)).ToArray();
         foreach (Button button in buttons)
         {
             new GameObject("Open").transform.SetParent(button.transform);
@@ -119,9 +120,9 @@ public class MenuTests : EngineTest
     public void LibraryFindsChildrenAndKeepsOneSingleton()
     {
         Transform root = Add<SpriteRenderer>("Root").transform;
-        Transform deep = Add<SpriteRenderer>("Target", 0, Add<SpriteRenderer>("Branch", 0, root).transform).transform;
+        Transform deep = Add<SpriteRenderer>("Target", Add<SpriteRenderer>("Branch", root).transform).transform;
         Assert.Same(deep, root.FindChildByName("Target"));
-        Transform near = Add<SpriteRenderer>("Target", 0, root).transform;
+        Transform near = Add<SpriteRenderer>("Target", root).transform;
         Assert.Same(near, root.FindChildByName("Target"));
         Assert.Null(root.FindChildByName("Missing"));
 

@@ -3,6 +3,7 @@ using ColorTrouble;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Scenes;
 
 public class PlayTests : EngineTest
 {
@@ -117,10 +118,10 @@ public class PlayTests : EngineTest
         Camera camera = Add<Camera>("Camera");
         LoopBG background = camera.gameObject.AddComponent<LoopBG>();
         background.BG1 = new GameObject("BG1");
-        background.BG2 = Add<SpriteRenderer>("BG2", 20).gameObject;
+        background.BG2 = Add<SpriteRenderer>("BG2", null, 0, 20).gameObject;
         Add<PlayerMovement>("Player").enabled = false;
-        GameObject[] shown = new[] { 5f, 30f, -2f }.Select(y => Add<SpriteRenderer>("Child", 0, Add<VisibleControl>("Holder", y).transform).gameObject).ToArray();
-        LerpMovement slide = Add<LerpMovement>("Slide", 8);
+        GameObject[] shown = new[] { 5f, 30f, -2f }.Select(y => Add<SpriteRenderer>("Child", Add<VisibleControl>("Holder", null, 0, y).transform).gameObject).ToArray();
+        LerpMovement slide = Add<LerpMovement>("Slide", null, 0, 8);
         slide.transform.position = new Vector3(3, 8, 0);
         slide.distance = 5;
         slide.speed = 1;
@@ -151,9 +152,9 @@ public class PlayTests : EngineTest
         Application.isEditor = true;
         Application.isPlaying = false;
         ExecuteInEdit row = Add<ExecuteInEdit>("Row");
-        Add<SpriteRenderer>("First", 0, row.transform).transform.position = new Vector3(5, 3, 0);
-        ObstacleSetting setting = Add<SpriteRenderer>("Setting", 0, row.transform).gameObject.AddComponent<ObstacleSetting>();
-        Add<SpriteRenderer>("Third", 0, row.transform);
+        Add<SpriteRenderer>("First", row.transform).transform.position = new Vector3(5, 3, 0);
+        ObstacleSetting setting = Add<SpriteRenderer>("Setting", row.transform).gameObject.AddComponent<ObstacleSetting>();
+        Add<SpriteRenderer>("Third", row.transform);
         setting.Shapes = new[] { new Sprite(), new Sprite(), new Sprite() };
         setting.shape = ObstacleSetting.Shape.Circle;
         setting.color = RefreshObstacleColor.NewColor.Yellow;
