@@ -89,7 +89,7 @@ public class ScrollIndexCallback : MonoBehaviour
     {
         GetComponent<Button>().interactable = state;
         transform.GetChild(0).gameObject.SetActive(state);
-        transform.GetChild(1).GetComponent<Text>().color = new Color(1f, 0.98039216f, 0.278431386f);
+        transform.GetChild(1).GetComponent<Text>().color = ColorTrouble.ColorValue.yellow;
         transform.GetChild(1).gameObject.SetActive(state);
         transform.GetChild(2).gameObject.SetActive(!state);
 
@@ -100,7 +100,7 @@ public class ScrollIndexCallback : MonoBehaviour
     {
         GetComponent<Button>().interactable = state;
         transform.GetChild(0).gameObject.SetActive(false);
-        transform.GetChild(1).GetComponent<Text>().color = new Color(1f, 1f, 1f);
+        transform.GetChild(1).GetComponent<Text>().color = Color.white;
         transform.GetChild(1).gameObject.SetActive(state);
         transform.GetChild(2).gameObject.SetActive(!state);
 

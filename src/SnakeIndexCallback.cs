@@ -74,7 +74,7 @@ public class SnakeIndexCallback : MonoBehaviour
     {
         GetComponent<Button>().interactable = state;
         transform.GetChild(0).gameObject.SetActive(state);
-        transform.GetChild(1).GetComponent<Text>().color = new Color(1f, 0.98039216f, 0.278431386f);
+        transform.GetChild(1).GetComponent<Text>().color = ColorValue.yellow;
         transform.GetChild(1).gameObject.SetActive(state);
         transform.GetChild(2).gameObject.SetActive(!state);
 
@@ -85,7 +85,7 @@ public class SnakeIndexCallback : MonoBehaviour
     {
         GetComponent<Button>().interactable = state;
         transform.GetChild(0).gameObject.SetActive(false);
-        transform.GetChild(1).GetComponent<Text>().color = new Color(1f, 1f, 1f);
+        transform.GetChild(1).GetComponent<Text>().color = Color.white;
         transform.GetChild(1).gameObject.SetActive(state);
         transform.GetChild(2).gameObject.SetActive(!state);
 

@@ -58,6 +58,8 @@ namespace UnityEngine
             a = 1;
         }
 
+        public static Color white => new Color(1, 1, 1);
+
         public override string ToString() => $"RGBA({r:0.00}, {g:0.00}, {b:0.00}, {a:0.00})";
     }
 
