@@ -22,18 +22,18 @@ public class ScrollIndexCallback : MonoBehaviour
     {
         // index is the 1-based list position. It must be a key of the order table or the lookup
         // throws.
-        int _alteredLevelIndex = GameDataManager.instance.troubleLevelOrderData[index]; //catch the level number resumbling the drag&drop level
+        int levelNumber = GameDataManager.instance.troubleLevelOrderData[index]; //catch the level number resumbling the drag&drop level
 
         // levelIndex keeps the list position, while levelName uses the mapped level. E.g. position
         // 3 mapped to 7 gives "TroubleLevel7".
         ColorTrouble.LevelParam.instance.levelIndex = index;
-        ColorTrouble.LevelParam.instance.levelName = "TroubleLevel" + _alteredLevelIndex;
+        ColorTrouble.LevelParam.instance.levelName = "TroubleLevel" + levelNumber;
         ColorTrouble.LevelParam.instance.playerType = playerType;
         ColorTrouble.LevelParam.instance.startPos = 0;
         ColorTrouble.LevelParam.instance.isContinue = false;
         
         // Enum.Parse throws if the table's colour text is not a Colors name.
-        ColorTrouble.LevelParam.instance.playerColor = (ColorTrouble.Colors)System.Enum.Parse(typeof(ColorTrouble.Colors), GameDataManager.instance.troubleLevelColorData[_alteredLevelIndex]);
+        ColorTrouble.LevelParam.instance.playerColor = (ColorTrouble.Colors)System.Enum.Parse(typeof(ColorTrouble.Colors), GameDataManager.instance.troubleLevelColorData[levelNumber]);
 
         //Soundcode
         if (SoundManager._soundManager)

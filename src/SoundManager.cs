@@ -46,7 +46,7 @@ public class SoundManager : MonoBehaviour {
     public void play (string name)
     {
         // An unknown name gives null here and the next line throws.
-        Sound s = Array.Find(sounds, Sound => Sound.name == name);
+        Sound s = Array.Find(sounds, sound => sound.name == name);
         s.source.Play();
     }
 }

@@ -119,26 +119,26 @@ namespace ColorTrouble
         /// </summary>
         private void OnCollisionEnter2D(Collision2D collision)
         {
-            RotationScript script = GetComponent<RotationScript>();
+            RotationScript rotationScript = GetComponent<RotationScript>();
 
-            if (script != null)
+            if (rotationScript != null)
             {
-                script.enabled = false;
+                rotationScript.enabled = false;
             }
 
 
-            TrignometricMovement script2 = GetComponent<TrignometricMovement>();
+            TrignometricMovement trignometricMovement = GetComponent<TrignometricMovement>();
             
-            if (script2 != null)
+            if (trignometricMovement != null)
             {
-                script2.enabled = false;
+                trignometricMovement.enabled = false;
             }
 
-            TrignometricRotation script3 = GetComponent<TrignometricRotation>();
+            TrignometricRotation trignometricRotation = GetComponent<TrignometricRotation>();
 
-            if (script3 != null)
+            if (trignometricRotation != null)
             {
-                script3.enabled = false;
+                trignometricRotation.enabled = false;
             }
         }
     }

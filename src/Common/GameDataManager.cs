@@ -33,13 +33,13 @@ namespace Common
         void Start()
         {
             // Loaded in Start, so the tables are still null while other objects run Awake.
-            ReadSnakeLevelTable table1 = new ReadSnakeLevelTable(snakePath);
-            ReadTroubleLevelTable table2 = new ReadTroubleLevelTable(troublePath);
-            snakeLevelData = table1.orderedLevelID;
-            troubleLevelColorData = table2.troubleLevelColor;
+            ReadSnakeLevelTable snakeTable = new ReadSnakeLevelTable(snakePath);
+            ReadTroubleLevelTable troubleTable = new ReadTroubleLevelTable(troublePath);
+            snakeLevelData = snakeTable.orderedLevelID;
+            troubleLevelColorData = troubleTable.troubleLevelColor;
             // The order table maps list position to level number; the colour table maps level
             // number to colour name.
-            troubleLevelOrderData = table2.troubleLevelOrder;
+            troubleLevelOrderData = troubleTable.troubleLevelOrder;
         }
     }
 }
