@@ -83,10 +83,11 @@ namespace UnityEngine
         {
             List<Collider2D> colliders = Object.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).ToList();
             HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-            foreach (Collider2D a in colliders)
+            for (int i = 0; i < colliders.Count; i++)
             {
-                foreach (Collider2D b in colliders.Skip(colliders.IndexOf(a) + 1))
+                for (int j = i + 1; j < colliders.Count; j++)
                 {
+                    Collider2D a = colliders[i], b = colliders[j];
                     if (!a || !b || a.gameObject == b.gameObject || !a.GetComponent<Rigidbody2D>() && !b.GetComponent<Rigidbody2D>() || !a.Overlaps(b))
                         continue;
                     now.Add((a, b));
